@@ -1,0 +1,64 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class EndGameController : MonoBehaviour {
+	
+	public GUISkin theme;
+	public Texture newGame;
+	public Texture mainMenu;
+
+	public virtual void Start () {
+		int oldScore = 0;
+		string currentPlayer = EnterUsernameController.username;
+		PlayerPrefsX script = null;
+		System.Collections.Generic.List<string> updatedUsers = new System.Collections.Generic.List<string>();
+		System.Collections.Generic.List<int> updatedScores = new System.Collections.Generic.List<int>();
+		script = (PlayerPrefsX)gameObject.GetComponent(typeof(PlayerPrefsX));
+		updatedScores.Add(BallController.totalScore);
+		foreach (int i in PlayerPrefsX.GetIntArray(currentPlayer)) {
+			oldScore = i;
+		}
+		if (BallController.totalScore > oldScore) {
+			PlayerPrefsX.SetIntArray(currentPlayer, updatedScores.ToArray());
+			bool playerAlreadyExists = false;
+			if (PlayerPrefs.HasKey("users")) {
+				foreach (string s in PlayerPrefsX.GetStringArray("users")) {
+					updatedUsers.Add(s);
+					if (s == currentPlayer) {
+						playerAlreadyExists = true;
+					}
+				}
+				if (!playerAlreadyExists) {
+					updatedUsers.Add(currentPlayer);
+				}
+				PlayerPrefsX.SetStringArray("users", updatedUsers.ToArray());
+			} else {
+				updatedUsers.Add(EnterUsernameController.username);
+				PlayerPrefsX.SetStringArray("users", updatedUsers.ToArray());
+			}
+		}
+	}
+	
+	public virtual void Update () {
+	}
+	
+	public virtual void OnGUI () {
+		float Xaswell;
+		float Yaswell;
+		
+		Xaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
+		Yaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
+		GUI.skin = theme;
+		GUI.Label(new Rect((Xaswell - 170), ((Yaswell - 170) + 200), 400, 300), ("Your total score is: " + BallController.totalScore));
+		if (GUI.Button(new Rect(((Xaswell - 170) + 5), ((Yaswell - 170) + 250), 150, 40), newGame)) {
+			Application.LoadLevel(6);
+		}
+		if (GUI.Button(new Rect(((Xaswell - 170) + 165), ((Yaswell - 170) + 250), 150, 40), mainMenu)) {
+			Application.LoadLevel(0);
+		}
+	}
+	
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlatformController : MonoBehaviour
+{
+	public int rotationSpeed;
+
+	[NonSerialized]
+	public static bool isActive;
+
+	public PlatformController()
+	{
+	}
+
+	public virtual void Start()
+	{
+		isActive = true;
+	}
+
+	public virtual void Update()
+	{
+		if (isActive)
+		{
+			float rotation = default(float);
+			rotation = (float)rotationSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
+			transform.Rotate(Vector3.forward * (0f - rotation));
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
