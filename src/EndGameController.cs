@@ -44,17 +44,17 @@ public class EndGameController : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI () {
-		float Xaswell;
-		float Yaswell;
+		float x;
+		float y;
 		
-		Xaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
-		Yaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
+		x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
+		y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
 		GUI.skin = theme;
-		GUI.Label(new Rect((Xaswell - 170), ((Yaswell - 170) + 200), 400, 300), ("Your total score is: " + BallController.totalScore));
-		if (GUI.Button(new Rect(((Xaswell - 170) + 5), ((Yaswell - 170) + 250), 150, 40), newGame)) {
+		GUI.Label(new Rect((x - 170), ((y - 170) + 200), 400, 300), ("Your total score is: " + BallController.totalScore));
+		if (GUI.Button(new Rect(((x - 170) + 5), ((y - 170) + 250), 150, 40), newGame)) {
 			Application.LoadLevel(6);
 		}
-		if (GUI.Button(new Rect(((Xaswell - 170) + 165), ((Yaswell - 170) + 250), 150, 40), mainMenu)) {
+		if (GUI.Button(new Rect(((x - 170) + 165), ((y - 170) + 250), 150, 40), mainMenu)) {
 			Application.LoadLevel(0);
 		}
 	}

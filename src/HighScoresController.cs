@@ -46,22 +46,22 @@
         
         public virtual void OnGUI()
         {
-            float Xaswell;
-            float Yaswell;
+            float x;
+            float y;
             
-            Xaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
-            Yaswell = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
+            x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
+            y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
             GUI.skin = theme;
             int count = -50;
             if (scores.length > 0)
             {
                 for (int i = scores.length - 1; i >= 0; i--)
                 {
-                    GUI.Label(new Rect((Xaswell - 80), (Yaswell - count), 400, 500), (players[i] + " - " + scores[i] + " PTS"));
+                    GUI.Label(new Rect((x - 80), (y - count), 400, 500), (players[i] + " - " + scores[i] + " PTS"));
                     count -= 50;
                 }
             }
-            if (GUI.Button(new Rect((Xaswell - 75), (Yaswell - 240), 150, 40), mainMenu))
+            if (GUI.Button(new Rect((x - 75), (y - 240), 150, 40), mainMenu))
             {
                 Application.LoadLevel(0);
             }
