@@ -99,8 +99,7 @@ public class BallController : MonoBehaviour
 		}
 		if (collision.gameObject.tag == "boost")
 		{
-			BoostController boostController = null;
-			boostController = (BoostController)collision.gameObject.GetComponent(typeof(BoostController));
+			BoostController boostController = (BoostController)collision.gameObject.GetComponent(typeof(BoostController));
 			if (!boostController.isNormal)
 			{
 				rigidbody.AddForce(Vector3.up * 600f);
@@ -114,8 +113,7 @@ public class BallController : MonoBehaviour
 
 	public virtual void OnCollisionExit(Collision collision)
 	{
-		bool expected = true;
-		if (collision.gameObject.tag == "platform" && platformTouched == expected)
+		if (collision.gameObject.tag == "platform" && platformTouched)
 		{
 			renderer.material = materials[1];
 		}

@@ -11,10 +11,9 @@ public class EndGameController : MonoBehaviour {
 	public virtual void Start () {
 		int oldScore = 0;
 		string currentPlayer = EnterUsernameController.username;
-		PlayerPrefsX script = null;
 		System.Collections.Generic.List<string> updatedUsers = new System.Collections.Generic.List<string>();
 		System.Collections.Generic.List<int> updatedScores = new System.Collections.Generic.List<int>();
-		script = (PlayerPrefsX)gameObject.GetComponent(typeof(PlayerPrefsX));
+		PlayerPrefsX script = (PlayerPrefsX)gameObject.GetComponent(typeof(PlayerPrefsX));
 		updatedScores.Add(BallController.totalScore);
 		foreach (int i in PlayerPrefsX.GetIntArray(currentPlayer)) {
 			oldScore = i;

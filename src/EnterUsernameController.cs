@@ -42,8 +42,7 @@ public class EnterUsernameController : MonoBehaviour
 		{
 			int index = 0;
 			int[] scores = PlayerPrefsX.GetIntArray(username);
-			int count = scores.Length;
-			while (index < count)
+			while (index < scores.Length)
 			{
 				highestScore = scores[index];
 				index++;

@@ -12,8 +12,7 @@
     
         public virtual void Start()
         {
-            PlayerPrefsX script = null;
-            script = (PlayerPrefsX)gameObject.GetComponent(typeof(PlayerPrefsX));
+            PlayerPrefsX script = (PlayerPrefsX)gameObject.GetComponent(typeof(PlayerPrefsX));
             foreach (var s in PlayerPrefsX.GetStringArray("users"))
             {
                 foreach (var i in PlayerPrefsX.GetIntArray(s))

@@ -29,10 +29,8 @@ public class MainMenuController : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float x = default(float);
-		float y = default(float);
-		x = Camera.main.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
-		y = Camera.main.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).y;
+		float x = Camera.main.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
+		float y = Camera.main.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).y;
 		if (GUI.Button(new Rect(x - 75f, y + 60f, 150f, 40f), newGame))
 		{
 			Application.LoadLevel(6);

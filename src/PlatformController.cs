@@ -22,9 +22,8 @@ public class PlatformController : MonoBehaviour
 	{
 		if (isActive)
 		{
-			float rotation = default(float);
-			rotation = (float)rotationSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
-			transform.Rotate(Vector3.forward * (0f - rotation));
+			float rotation = rotationSpeed * Input.GetAxis("Horizontal") * Time.deltaTime;
+			transform.Rotate(Vector3.forward * -rotation);
 		}
 	}
 
