@@ -59,13 +59,13 @@ public class BallController : MonoBehaviour
 		}
 	}
 
-	public virtual void OnTriggerEnter(Collider collision)
+	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (collision.gameObject.tag == "gem")
+		if (other.gameObject.tag == "gem")
 		{
 			score += lives * level;
 			gems--;
-			UnityEngine.Object.Destroy(collision.gameObject);
+			UnityEngine.Object.Destroy(other.gameObject);
 			if (gems == 0)
 			{
 				level++;
