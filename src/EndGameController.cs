@@ -43,11 +43,8 @@ public class EndGameController : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI () {
-		float x;
-		float y;
-		
-		x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
-		y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
+		float x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
+		float y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
 		GUI.skin = theme;
 		GUI.Label(new Rect((x - 170), ((y - 170) + 200), 400, 300), ("Your total score is: " + BallController.totalScore));
 		if (GUI.Button(new Rect(((x - 170) + 5), ((y - 170) + 250), 150, 40), newGame)) {

@@ -45,11 +45,8 @@
         
         public virtual void OnGUI()
         {
-            float x;
-            float y;
-            
-            x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
-            y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
+            float x = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).x;
+            float y = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 0)).y;
             GUI.skin = theme;
             int count = -50;
             if (scores.length > 0)
